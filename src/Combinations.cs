@@ -67,6 +67,18 @@ namespace DiskOptimise
 
         }
 
+        /// <summary>
+        /// Makes a change to a control on the control's own thread, waiting for it, so the searches
+        /// can run on the worker thread without touching the window from there.
+        /// </summary>
+        public static void OnControlThread(Control control, MethodInvoker change)
+        {
+            if (control.InvokeRequired)
+                control.Invoke(change);
+            else
+                change();
+        }
+
 
         //this function removes a combo from the list of avalible files
         public void RemoveCombo(ArrayList FileDataList)
@@ -123,23 +135,29 @@ namespace DiskOptimise
             //needed to fix recurion count
             int fix = 1;
             TotalCombo++;
-            try
+            OnControlThread(displayActivity, delegate
             {
-                // The first call has no sub item yet, so the indexer throws and the catch adds it.
-                // Later calls overwrite it. Items 0 to 3 of displayActivity must already exist.
-                displayActivity.Items[0].SubItems[1].Text = TotalCombo.ToString();
-            }
-            catch
-            {
-                displayActivity.Items[0].SubItems.Add(TotalCombo.ToString());
-            }
+                try
+                {
+                    // The first call has no sub item yet, so the indexer throws and the catch adds it.
+                    // Later calls overwrite it. Items 0 to 3 of displayActivity must already exist.
+                    displayActivity.Items[0].SubItems[1].Text = TotalCombo.ToString();
+                }
+                catch
+                {
+                    displayActivity.Items[0].SubItems.Add(TotalCombo.ToString());
+                }
+            });
 
             //used to progress the Progress bar
             if (TotalCombo == 1)
             {
                 ArrayLength = arrayOfData.Count;
-                Total.Maximum = ArrayLength;
-                Total.Value = 0;
+                OnControlThread(Total, delegate
+                {
+                    Total.Maximum = ArrayLength;
+                    Total.Value = 0;
+                });
             }
 
 
@@ -181,36 +199,42 @@ namespace DiskOptimise
                     //add the combination to the arraylist of possiple combos
                     AryLstofCombination.Add(ComboTemp);
                     ValidCombo++;
-                    try
+                    OnControlThread(displayActivity, delegate
                     {
-                        displayActivity.Items[3].SubItems[1].Text = (ValidCombo).ToString();
-                    }
-                    catch
-                    {
-                        displayActivity.Items[3].SubItems.Add(ValidCombo.ToString());
-                    }
+                        try
+                        {
+                            displayActivity.Items[3].SubItems[1].Text = (ValidCombo).ToString();
+                        }
+                        catch
+                        {
+                            displayActivity.Items[3].SubItems.Add(ValidCombo.ToString());
+                        }
+                    });
 
 
 
                     //this code adds files to the usedfiles listbox and removes it from the UnUsedFiles listbox
 
-                    for (int x = 0; x < ComboTemp.AryLstComboOfData.Count; x++)
+                    OnControlThread(PassObj.UsedFiles, delegate
                     {
-                        // Indexing arrayOfData here works only because ComboTemp.AryLstComboOfData
-                        // is the same list.
-                        PassObj.UsedFiles.Items.Add(((FileData)arrayOfData[x]).FileName);
-
-                        for (int y = 0; y < PassObj.UnUsedFiles.Items.Count; y++)
+                        for (int x = 0; x < ComboTemp.AryLstComboOfData.Count; x++)
                         {
-                            if (PassObj.UnUsedFiles.Items[y].Text == ((FileData)arrayOfData[x]).FileName)
+                            // Indexing arrayOfData here works only because ComboTemp.AryLstComboOfData
+                            // is the same list.
+                            PassObj.UsedFiles.Items.Add(((FileData)arrayOfData[x]).FileName);
+
+                            for (int y = 0; y < PassObj.UnUsedFiles.Items.Count; y++)
                             {
-                                PassObj.UnUsedFiles.Items.RemoveAt(y);
-                                // Setting y to the count ends the scan after the first match, so
-                                // only one entry with that name is removed.
-                                y = PassObj.UnUsedFiles.Items.Count;
+                                if (PassObj.UnUsedFiles.Items[y].Text == ((FileData)arrayOfData[x]).FileName)
+                                {
+                                    PassObj.UnUsedFiles.Items.RemoveAt(y);
+                                    // Setting y to the count ends the scan after the first match, so
+                                    // only one entry with that name is removed.
+                                    y = PassObj.UnUsedFiles.Items.Count;
+                                }
                             }
                         }
-                    }
+                    });
                 }
 
 
@@ -218,46 +242,55 @@ namespace DiskOptimise
                 if (ComboTemp.ComboFileSize < MinSize)
                 {
                     SmallCombo++;
-                    try
+                    OnControlThread(displayActivity, delegate
                     {
-                        displayActivity.Items[2].SubItems[1].Text = (SmallCombo).ToString();
-                    }
-                    catch
-                    {
-                        displayActivity.Items[2].SubItems.Add(SmallCombo.ToString());
-                    }
+                        try
+                        {
+                            displayActivity.Items[2].SubItems[1].Text = (SmallCombo).ToString();
+                        }
+                        catch
+                        {
+                            displayActivity.Items[2].SubItems.Add(SmallCombo.ToString());
+                        }
+                    });
                 }
                 //remove a file
                 int RemoveFile = 0;
                 if (ComboTemp.ComboFileSize > MaxSize)
                 {
                     BigCombo++;
-                    try
+                    OnControlThread(displayActivity, delegate
                     {
-                        displayActivity.Items[1].SubItems[1].Text = (BigCombo).ToString();
-                    }
-                    catch
-                    {
-                        displayActivity.Items[1].SubItems.Add(BigCombo.ToString());
-                    }
+                        try
+                        {
+                            displayActivity.Items[1].SubItems[1].Text = (BigCombo).ToString();
+                        }
+                        catch
+                        {
+                            displayActivity.Items[1].SubItems.Add(BigCombo.ToString());
+                        }
+                    });
                     //create a child leaf to store the ArrayList
                     ArrayList ChildAryLstofData = new ArrayList();
 
                     //check that its at least 1 in array size, if not, then exit.
                     if (arrayOfData.Count >= fix)
                     {
-                        Partial.Maximum = arrayOfData.Count;
-                        Partial.Value = 0;
+                        OnControlThread(Partial, delegate
+                        {
+                            Partial.Maximum = arrayOfData.Count;
+                            Partial.Value = 0;
+                        });
 
 
                         while (RemoveFile < arrayOfData.Count && !BW.CancellationPending)
                         {
-                            Partial.Increment(1);
+                            OnControlThread(Partial, delegate { Partial.Increment(1); });
                             // Only branches directly under the full list advance Total. With 10
                             // files, Total moves 10 times in all.
                             if (arrayOfData.Count == ArrayLength)
                             {
-                                Total.Increment(1);
+                                OnControlThread(Total, delegate { Total.Increment(1); });
                             }
 
                             // Builds a copy that leaves out the file at RemoveFile. For [a,b,c]
@@ -308,21 +341,24 @@ namespace DiskOptimise
             //needed to fix recurion
             int fix = 1;
             TotalCombo++;
-            try
+            OnControlThread(displayActivity, delegate
             {
-                displayActivity.Items[0].SubItems[1].Text = TotalCombo.ToString();
-            }
-            catch
-            {
-                displayActivity.Items[0].SubItems.Add(TotalCombo.ToString());
-            }
+                try
+                {
+                    displayActivity.Items[0].SubItems[1].Text = TotalCombo.ToString();
+                }
+                catch
+                {
+                    displayActivity.Items[0].SubItems.Add(TotalCombo.ToString());
+                }
+            });
 
             //used to progress the Progress bar
             if (TotalCombo == 1)
             {
-                Total.Value = 0;
+                OnControlThread(Total, delegate { Total.Value = 0; });
                 ArrayLength = arrayOfData.Count;
-                Total.Maximum = ArrayLength;
+                OnControlThread(Total, delegate { Total.Maximum = ArrayLength; });
             }
 
 
@@ -361,14 +397,17 @@ namespace DiskOptimise
                     //add the combination to the arraylist of possiple combos
                     AryLstofCombination.Add(ComboTemp);
                     ValidCombo++;
-                    try
+                    OnControlThread(displayActivity, delegate
                     {
-                        displayActivity.Items[3].SubItems[1].Text = (ValidCombo).ToString();
-                    }
-                    catch
-                    {
-                        displayActivity.Items[3].SubItems.Add(ValidCombo.ToString());
-                    }
+                        try
+                        {
+                            displayActivity.Items[3].SubItems[1].Text = (ValidCombo).ToString();
+                        }
+                        catch
+                        {
+                            displayActivity.Items[3].SubItems.Add(ValidCombo.ToString());
+                        }
+                    });
                 }
 
 
@@ -376,43 +415,52 @@ namespace DiskOptimise
                 if (ComboTemp.ComboFileSize < MinSize)
                 {
                     SmallCombo++;
-                    try
+                    OnControlThread(displayActivity, delegate
                     {
-                        displayActivity.Items[2].SubItems[1].Text = (SmallCombo).ToString();
-                    }
-                    catch
-                    {
-                        displayActivity.Items[2].SubItems.Add(SmallCombo.ToString());
-                    }
+                        try
+                        {
+                            displayActivity.Items[2].SubItems[1].Text = (SmallCombo).ToString();
+                        }
+                        catch
+                        {
+                            displayActivity.Items[2].SubItems.Add(SmallCombo.ToString());
+                        }
+                    });
                 }
                 //remove a file
                 int RemoveFile = 0;
                 if (ComboTemp.ComboFileSize > MaxSize)
                 {
                     BigCombo++;
-                    try
+                    OnControlThread(displayActivity, delegate
                     {
-                        displayActivity.Items[1].SubItems[1].Text = (BigCombo).ToString();
-                    }
-                    catch
-                    {
-                        displayActivity.Items[1].SubItems.Add(BigCombo.ToString());
-                    }
+                        try
+                        {
+                            displayActivity.Items[1].SubItems[1].Text = (BigCombo).ToString();
+                        }
+                        catch
+                        {
+                            displayActivity.Items[1].SubItems.Add(BigCombo.ToString());
+                        }
+                    });
                     //create a child leaf to store the ArrayList
                     ArrayList ChildAryLstofData = new ArrayList();
 
                     //check that its at least 1 in array size, if not, then exit.
                     if (arrayOfData.Count >= fix)
                     {
-                        Partial.Value = 0;
+                        OnControlThread(Partial, delegate
+                        {
+                            Partial.Value = 0;
 
-                        Partial.Maximum = arrayOfData.Count;
+                            Partial.Maximum = arrayOfData.Count;
+                        });
                         while (RemoveFile < arrayOfData.Count && !BW.CancellationPending)
                         {
-                            Partial.Increment(1);
+                            OnControlThread(Partial, delegate { Partial.Increment(1); });
                             if (ArrayLength == arrayOfData.Count)
                             {
-                                Total.Increment(1);
+                                OnControlThread(Total, delegate { Total.Increment(1); });
                             }
 
                             for (int x = 0; x < arrayOfData.Count; x++)
@@ -653,16 +701,19 @@ namespace DiskOptimise
 
             //For each combination within AryLstofCombination creat the ID;
             int x = 0;
-            Total.Value = 0;
-            Partial.Value = 0;
-            Partial.Maximum = AryLstofCombination.Count;
+            OnControlThread(Total, delegate { Total.Value = 0; });
+            OnControlThread(Partial, delegate
+            {
+                Partial.Value = 0;
+                Partial.Maximum = AryLstofCombination.Count;
+            });
             // x only advances on success, so a ComboID constructor that keeps throwing repeats the
             // same index and shows a message box on every attempt.
             while (x < AryLstofCombination.Count && !BW.CancellationPending)
             {
                 try
                 {
-                    Partial.Increment(1);
+                    OnControlThread(Partial, delegate { Partial.Increment(1); });
                     ((Combination)AryLstofCombination[x]).CombiID = new ComboID(AllocatedList, (Combination)AryLstofCombination[x]);
                     //create the next combination
                     x++;
@@ -675,24 +726,33 @@ namespace DiskOptimise
             }
 
             //Check each combination, removing one if matching with another
-            Total.Maximum = AryLstofCombination.Count;
-            Total.Increment(1);
+            OnControlThread(Total, delegate
+            {
+                Total.Maximum = AryLstofCombination.Count;
+                Total.Increment(1);
+            });
             x = 0;
             // These two rows become items 4 and 5, which the counters below write into. Items 0 to
             // 3 must already exist.
-            displayActivity.Items.Add("Checked Combos:");
-            displayActivity.Items.Add("RemovedCombos:");
+            OnControlThread(displayActivity, delegate
+            {
+                displayActivity.Items.Add("Checked Combos:");
+                displayActivity.Items.Add("RemovedCombos:");
+            });
             bool NextCombination = true;
             while (x < AryLstofCombination.Count && !BW.CancellationPending)
             {
 
-                Total.Increment(1);
+                OnControlThread(Total, delegate { Total.Increment(1); });
                 //y = x +1 because we should never compare the same combination to its self, as they will always be the same for the "equal to" comparesion operator
-                Partial.Value = 0;
-                Partial.Maximum = AryLstofCombination.Count;
+                OnControlThread(Partial, delegate
+                {
+                    Partial.Value = 0;
+                    Partial.Maximum = AryLstofCombination.Count;
+                });
                 for (int y = x + 1; y < AryLstofCombination.Count && !BW.CancellationPending; y++)
                 {
-                    Partial.Increment(1);
+                    OnControlThread(Partial, delegate { Partial.Increment(1); });
                     TotalMatch++;
                     //check if each combination id is matching
                     if (((Combination)AryLstofCombination[x]).CombiID.CompareID(((Combination)AryLstofCombination[y]).CombiID))
@@ -744,16 +804,19 @@ namespace DiskOptimise
 
 
                     //display the total matches and the repeats checked within this function
-                    try
+                    OnControlThread(displayActivity, delegate
                     {
-                        displayActivity.Items[4].SubItems[1].Text = TotalMatch.ToString();
-                        displayActivity.Items[5].SubItems[1].Text = NumberOfRepeat.ToString();
-                    }
-                    catch
-                    {
-                        displayActivity.Items[4].SubItems.Add(TotalMatch.ToString());
-                        displayActivity.Items[5].SubItems.Add(NumberOfRepeat.ToString());
-                    }
+                        try
+                        {
+                            displayActivity.Items[4].SubItems[1].Text = TotalMatch.ToString();
+                            displayActivity.Items[5].SubItems[1].Text = NumberOfRepeat.ToString();
+                        }
+                        catch
+                        {
+                            displayActivity.Items[4].SubItems.Add(TotalMatch.ToString());
+                            displayActivity.Items[5].SubItems.Add(NumberOfRepeat.ToString());
+                        }
+                    });
                 }
                 //incement forwards to next combination
                 if (NextCombination == true)
@@ -765,7 +828,7 @@ namespace DiskOptimise
                     NextCombination = true;
                 }
             }
-            displayActivity.Items.Add("Made it to the end");
+            OnControlThread(displayActivity, delegate { displayActivity.Items.Add("Made it to the end"); });
 
         }
 

@@ -1555,8 +1555,9 @@ namespace DiskOptimise
         }
 
         /// <summary>
-        /// Runs on the worker thread. It reads and writes form controls directly, including
-        /// ProcessingTypeCB, EfficiencyTB, OptimisationLV and the used and unused lists.
+        /// Runs on the worker thread. It reads ProcessingTypeCB and EfficiencyTB, and its changes to
+        /// OptimisationLV and the used and unused lists go to the window's thread through
+        /// Combinations.OnControlThread.
         /// </summary>
         private void OptimWorker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -1570,29 +1571,38 @@ namespace DiskOptimise
             {
                 // The four rows are added in a fixed order, and the combination code presumably
                 // updates them by position.
-                OptimisationLV.Items.Add("Total Branches:");
-                OptimisationLV.Items.Add("Divided Branches:");
-                OptimisationLV.Items.Add("Small Branches:");
-                OptimisationLV.Items.Add("Valid Branches:");
+                Combinations.OnControlThread(OptimisationLV, delegate
+                {
+                    OptimisationLV.Items.Add("Total Branches:");
+                    OptimisationLV.Items.Add("Divided Branches:");
+                    OptimisationLV.Items.Add("Small Branches:");
+                    OptimisationLV.Items.Add("Valid Branches:");
+                });
                 CombinationStore.CompleteComboCreate(FileListClone, DiskSize, DiskSize * int.Parse(EfficiencyTB.Text) / 100, OptimisationLV, OptimWorker);
                 CombinationStore.FilterRepeatedCombinations(OptimWorker, OptimisationLV);
             }
             else if (ProcessingTypeCB.SelectedIndex == 1)
             {
-                OptimisationLV.Items.Add("Total Branches:");
-                OptimisationLV.Items.Add("Divided Branches:");
-                OptimisationLV.Items.Add("Small Branches:");
-                OptimisationLV.Items.Add("Valid Combos:");
+                Combinations.OnControlThread(OptimisationLV, delegate
+                {
+                    OptimisationLV.Items.Add("Total Branches:");
+                    OptimisationLV.Items.Add("Divided Branches:");
+                    OptimisationLV.Items.Add("Small Branches:");
+                    OptimisationLV.Items.Add("Valid Combos:");
+                });
                 PassClass passclass = new PassClass();
                 passclass.UnUsedFiles = FileNotUsedLV;
                 passclass.UsedFiles = FileUsedLV;
 
                 // Every file starts in the unused list, and the ComboCreate call moves entries
                 // from there through passclass.
-                for (int i = 0; i < FileListClone.Count; ++i)
+                Combinations.OnControlThread(passclass.UnUsedFiles, delegate
                 {
-                    passclass.UnUsedFiles.Items.Add(((FileData)FileListClone[i]).FileName);
-                }
+                    for (int i = 0; i < FileListClone.Count; ++i)
+                    {
+                        passclass.UnUsedFiles.Items.Add(((FileData)FileListClone[i]).FileName);
+                    }
+                });
                CombinationStore.ComboCreate(FileListClone, DiskSize, DiskSize * int.Parse(EfficiencyTB.Text) / 100, OptimisationLV, OptimWorker,passclass);
             }
         }
