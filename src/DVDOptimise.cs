@@ -114,6 +114,7 @@ namespace DiskOptimise
             InitializeComponent();
 
             FileStore = new Files();
+            CombinationStore = new Combinations(FileStore, PartialProgressPB, TotalProgressPB);
             DiskSize = 4699999000;
             Timed = 0;
         }
@@ -1849,9 +1850,8 @@ namespace DiskOptimise
                 Combination Com = new Combination();
                 FileData FData = new FileData();
 
-                // The loaded combinations replace the current ones. The call assumes
-                // CombinationStore already exists, which means an optimisation has run, otherwise
-                // it throws and the catch reports it.
+                // The loaded combinations replace the current ones. CombinationStore is created
+                // with the window, so a file can be loaded before any optimisation has run.
                 CombinationStore.AryLstofCombination.Clear();
                 CombinationStore.AllocatedList = new Files();
                 int id = 0,totalerror = 0,totalcombos = 0;
@@ -1880,10 +1880,9 @@ namespace DiskOptimise
                                 FData.Allocated = true;
                                 FData.FileExt = Path.GetExtension(lines[i]);
                                 FData.FileID = id; ++id;
-                                // For a folder, the shown name is the parent path plus a
-                                // separator, not the folder's own name as in the drag-drop
-                                // handler.
-                                FData.FileName = Path.GetDirectoryName(lines[i]) + Path.DirectorySeparatorChar;
+                                // For a folder, the shown name is the folder's own name plus a
+                                // separator, as in the drag-drop handler.
+                                FData.FileName = Path.GetFileName(lines[i]) + Path.DirectorySeparatorChar;
                                 FData.FilePath = lines[i];
                                 FData.FileSize = DirectorySize(lines[i]);
                                 FData.IsDirectory = true;
