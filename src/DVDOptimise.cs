@@ -2001,10 +2001,21 @@ namespace DiskOptimise
                     if (ObjectAdderLV.Items[i].Selected)
                     {
                         int id = int.Parse(ObjectAdderLV.Items[i].SubItems[2].Text);
+                        // A dropped file can share the FileID, so only test items are matched.
+                        for (int j = 0; j < FileStore.AryLstOfFileData.Count; ++j)
+                        {
+                            if (((FileData)FileStore.AryLstOfFileData[j]).IsTest && ((FileData)FileStore.AryLstOfFileData[j]).FileID == id)
+                            {
+                                FileStore.AryLstOfFileData.RemoveAt(j);
+                                break;
+                            }
+                        }
                         ObjectAdderLV.Items.RemoveAt(i);
                         --i;
                     }
                 }
+            DisplayFiles(FileStore);
+            StatsCalculate(FileStore);
 
         }
         
