@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -12,20 +15,39 @@ namespace DiskOptimise.Tests
     /// <summary>
     /// Starts the program through Program.Main on a thread of its own, so that the window runs its
     /// own message loop, and drives the window through its handlers on that thread. Message boxes
-    /// are recorded as "caption: text" and answered Yes or OK.
+    /// are recorded as "caption: text" and answered Yes or OK. Every window runs on the same thread,
+    /// one after another, since Mono posts a BackgroundWorker's completion to the first one.
     /// </summary>
     class Window : IDisposable
     {
         const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
         public DVDOptimise Form;
         public List<string> Boxes = new List<string>();
-        Thread loop;
+        /// <summary>A folder of this window's own for the files a test makes; removed on Dispose.</summary>
+        public string Dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        static BlockingCollection<bool> starts = new BlockingCollection<bool>();
+        static ManualResetEvent closed = new ManualResetEvent(false);
+        static Thread loop;
+        System.Windows.Forms.Timer answer;
 
         public Window()
         {
-            loop = new Thread(() => typeof(Program).GetMethod("Main", Any).Invoke(null, null));
-            loop.SetApartmentState(ApartmentState.STA);
-            loop.Start();
+            if (loop == null)
+            {
+                loop = new Thread(() =>
+                {
+                    while (starts.Take())
+                    {
+                        typeof(Program).GetMethod("Main", Any).Invoke(null, null);
+                        closed.Set();
+                    }
+                });
+                loop.IsBackground = true;
+                loop.SetApartmentState(ApartmentState.STA);
+                loop.Start();
+            }
+            closed.Reset();
+            starts.Add(true);
             while (Form == null || !Form.IsHandleCreated)
             {
                 Thread.Sleep(50);
@@ -33,7 +55,7 @@ namespace DiskOptimise.Tests
             }
             Do(() =>
             {
-                var answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer = new System.Windows.Forms.Timer { Interval = 100 };
                 answer.Tick += delegate
                 {
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
@@ -60,10 +82,62 @@ namespace DiskOptimise.Tests
                 .Select(i => string.Join(" | ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray());
         }
 
+        /// <summary>
+        /// Each combination of the result tree as "its node text: its files", files sorted, the
+        /// combinations sorted, since sets of equal size may come in either order.
+        /// </summary>
+        public string[] Combos()
+        {
+            return Do(() => Get<TreeView>("InfoTV").Nodes.Cast<TreeNode>()
+                .Select(n => n.Text.Substring(n.Text.IndexOf(". ") + 2) + ": " + string.Join(", ", n.Nodes.Cast<TreeNode>().Select(c => c.Text).OrderBy(t => t)))
+                .OrderBy(t => t).ToArray());
+        }
+
+        /// <summary>Makes a file of the given size under Dir, sparse so that big sizes cost nothing.</summary>
+        public string MakeFile(string name, long size)
+        {
+            string path = Path.Combine(Dir, name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (var f = File.Create(path))
+                f.SetLength(size);
+            return path;
+        }
+
+        /// <summary>Drops paths on the file list, as a file manager's drag-and-drop does.</summary>
+        public void Drop(params string[] paths)
+        {
+            var data = new DataObject(DataFormats.FileDrop, paths);
+            Call("FileInfoLV_DragDrop", Get<ListView>("FileInfoLV"), new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+        }
+
+        public void Type(string textBox, string text) { Do(() => { Get<TextBox>(textBox).Text = text; }); }
+
+        public void AddTest(string name, long size)
+        {
+            Type("ObjNameTB", name);
+            Type("ObjSizeTB", size.ToString());
+            Click("TestAddB_Click");
+        }
+
+        /// <summary>Picks a processing type and presses Optimise.</summary>
+        public void StartOptimise(int type)
+        {
+            Do(() => { Get<ComboBox>("ProcessingTypeCB").SelectedIndex = type; });
+            Click("OptimiseB_Click");
+        }
+
+        public void WaitForWorker()
+        {
+            while (Do(() => Get<BackgroundWorker>("OptimWorker").IsBusy))
+                Thread.Sleep(100);
+        }
+
         public void Dispose()
         {
-            Do(() => Form.Close());
-            loop.Join();
+            Do(() => { answer.Dispose(); Form.Close(); });
+            closed.WaitOne();
+            if (Directory.Exists(Dir))
+                Directory.Delete(Dir, true);
         }
     }
 }
