@@ -126,9 +126,11 @@ namespace DiskOptimise.Tests
             Click("OptimiseB_Click");
         }
 
+        /// <summary>Waits for the worker's run to end, and its results to be shown, up to a minute.</summary>
         public void WaitForWorker()
         {
-            while (Do(() => Get<BackgroundWorker>("OptimWorker").IsBusy))
+            DateTime end = DateTime.Now.AddMinutes(1);
+            while (Do(() => Get<BackgroundWorker>("OptimWorker").IsBusy) && DateTime.Now < end)
                 Thread.Sleep(100);
         }
 
