@@ -9,7 +9,7 @@ namespace DiskOptimise.Tests
     public class SelectFilesTests
     {
         // On a 4.7 GB DVD at 95 %, a combination must hold 4,464,999,050 to 4,699,999,000 bytes.
-        static void DropFive(Window w)
+        internal static void DropFive(Window w)
         {
             w.Drop(w.MakeFile("a.iso", 3000000000), w.MakeFile("b.avi", 1600000000), w.MakeFile("c.mkv", 3100000000),
                 w.MakeFile("d.mkv", 1500000000), w.MakeFile("e.mkv", 500000000));
