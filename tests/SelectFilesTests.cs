@@ -163,6 +163,7 @@ namespace DiskOptimise.Tests
                 w.StartOptimise(3);
 
                 Assert.Equal(new[] { "Size: 4600 MB Efficiency: 97 %: a.iso, b.avi", "Size: 4600 MB Efficiency: 97 %: c.mkv, d.mkv" }, w.Combos());
+                Assert.Equal("e.mkv", ((FileData)Assert.Single(w.Get<Combinations>("CombinationStore").AllocatedList.AryLstOfFileData)).FileName);
             }
         }
     }
