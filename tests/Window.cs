@@ -25,9 +25,11 @@ namespace DiskOptimise.Tests
         public List<string> Boxes = new List<string>();
         /// <summary>A folder of this window's own for the files a test makes; removed on Dispose.</summary>
         public string Dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        static BlockingCollection<bool> starts = new BlockingCollection<bool>();
-        static ManualResetEvent closed = new ManualResetEvent(false);
+        static BlockingCollection<Window> starts = new BlockingCollection<Window>();
         static Thread loop;
+        static HashSet<Form> seen = new HashSet<Form>();
+        ManualResetEvent started = new ManualResetEvent(false);
+        ManualResetEvent closed = new ManualResetEvent(false);
         System.Windows.Forms.Timer answer;
 
         public Window()
@@ -36,36 +38,40 @@ namespace DiskOptimise.Tests
             {
                 loop = new Thread(() =>
                 {
-                    while (starts.Take())
+                    foreach (Window w in starts.GetConsumingEnumerable())
                     {
+                        Application.Idle += w.Started;
                         typeof(Program).GetMethod("Main", Any).Invoke(null, null);
-                        closed.Set();
+                        w.closed.Set();
                     }
                 });
                 loop.IsBackground = true;
                 loop.SetApartmentState(ApartmentState.STA);
                 loop.Start();
             }
-            closed.Reset();
-            starts.Add(true);
-            while (Form == null || !Form.IsHandleCreated)
+            starts.Add(this);
+            started.WaitOne();
+        }
+
+        /// <summary>Runs on the window's thread once its message loop first waits.</summary>
+        void Started(object sender, EventArgs e)
+        {
+            Application.Idle -= Started;
+            Form = Application.OpenForms.OfType<DVDOptimise>().First();
+            answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += delegate
             {
-                Thread.Sleep(50);
-                Form = Application.OpenForms.OfType<DVDOptimise>().FirstOrDefault();
-            }
-            Do(() =>
-            {
-                answer = new System.Windows.Forms.Timer { Interval = 100 };
-                answer.Tick += delegate
+                // A box is answered on every tick until it is gone, since an answer given while
+                // Mono is still showing it can be lost.
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
-                    {
+                    if (seen.Add(box))
                         Boxes.Add(box.Text + ": " + Field(box, "msgbox_text"));
-                        box.DialogResult = (MessageBoxButtons)Field(box, "msgbox_buttons") == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
-                    }
-                };
-                answer.Start();
-            });
+                    box.DialogResult = (MessageBoxButtons)Field(box, "msgbox_buttons") == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
+                }
+            };
+            answer.Start();
+            started.Set();
         }
 
         static object Field(object o, string name) { return o.GetType().GetField(name, Any).GetValue(o); }
