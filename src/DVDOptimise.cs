@@ -2014,8 +2014,8 @@ namespace DiskOptimise
                         --i;
                     }
                 }
+            // DisplayFiles also recalculates the stats.
             DisplayFiles(FileStore);
-            StatsCalculate(FileStore);
 
         }
         
