@@ -22,8 +22,8 @@ namespace DiskOptimise
             if (obj is DiskOptimise.Combination)
             {
                 Combination combi = (Combination)obj;
-                // Refreshes the other set's totals first so the comparison uses its current
-                // contents; this set's own totals are not recalculated here.
+                // Refreshes both sets' totals first so the comparison uses their current contents.
+                CalculateCombinationSize();
                 combi.CalculateCombinationSize();
                 return ( ComboFileSize.CompareTo(combi.ComboFileSize));
             }

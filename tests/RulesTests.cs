@@ -91,6 +91,13 @@ namespace DiskOptimise.Tests
             Assert.Equal(0, sizes.ComboFileNum);
 
             Assert.False(new Combination().CalculateCombinationSize());
+
+            // A set filled after it was made sorts by what it holds now.
+            var late = new Combination();
+            late.AryLstComboOfData.Add(Item(2, 9));
+            var sorted = new System.Collections.ArrayList { late, Combo(Item(3, 5)) };
+            sorted.Sort();
+            Assert.Same(late, sorted[1]);
         }
 
         [Fact]
