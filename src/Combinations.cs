@@ -644,6 +644,8 @@ namespace DiskOptimise
                 }
                 iterationnum++;
             }
+            // Files in a last bin still below the minimum go back to the remaining files.
+            AllocatedList.AryLstOfFileData.AddRange(TempCombo.AryLstComboOfData);
         }
 
 

@@ -151,6 +151,8 @@ namespace DiskOptimise.Tests
                 w.StartOptimise(2);
 
                 Assert.Equal(new[] { "Size: 4600 MB Efficiency: 97 %: c.mkv, d.mkv" }, w.Combos());
+                Assert.Equal(new[] { "a.iso", "b.avi", "e.mkv" },
+                    w.Get<Combinations>("CombinationStore").AllocatedList.AryLstOfFileData.Cast<FileData>().Select(f => f.FileName).OrderBy(n => n));
             }
         }
 
