@@ -96,6 +96,9 @@ namespace DiskOptimise
         private Files FileStore;
         private Combinations CombinationStore;
         public long DiskSize;
+        // The least size a combination may have: DiskSize at the chosen efficiency, read on the
+        // window's thread when Optimise is pressed.
+        public long MinSize;
         public long FileSize;
         public long MaximumDisks;
         public DateTime OptTime;
@@ -1345,6 +1348,13 @@ namespace DiskOptimise
                 CancelOptB.Enabled = true;
                 if (ProcessingTypeCB.SelectedIndex >= 0)
                 {
+                    int Efficiency;
+                    if (!int.TryParse(EfficiencyTB.Text, out Efficiency))
+                    {
+                        MessageBox.Show("Efficiency is a percentage and can only be an integer between 1 and 99.", "Numerical Error", MessageBoxButtons.OK);
+                        return;
+                    }
+                    MinSize = DiskSize * Efficiency / 100;
                     OptTime = new DateTime();
                     OptTime = DateTime.Now;
                     Timed = 0;
@@ -1371,20 +1381,17 @@ namespace DiskOptimise
                     {
                         case 0:
                             {
-                                OptimWorker.RunWorkerAsync();
+                                OptimWorker.RunWorkerAsync(0);
                                 break;
                             }
                         case 1:
                             {
-                                OptimWorker.RunWorkerAsync();
+                                OptimWorker.RunWorkerAsync(1);
                                 break;
                             }
                         case 2:
                             {
-                                  // The efficiency text is parsed again here without the fallback
-                                  // used in StatsCalculate, so text that is not a number throws on
-                                  // the UI thread.
-                                  CombinationStore.BinPacking(DiskSize, (DiskSize * int.Parse(EfficiencyTB.Text) / 100), OptimisationLV);              
+                                  CombinationStore.BinPacking(DiskSize, MinSize, OptimisationLV);
                                   break;
                             }
                         case 3:
@@ -1556,9 +1563,9 @@ namespace DiskOptimise
         }
 
         /// <summary>
-        /// Runs on the worker thread. It reads ProcessingTypeCB and EfficiencyTB, and its changes to
-        /// OptimisationLV and the used and unused lists go to the window's thread through
-        /// Combinations.OnControlThread.
+        /// Runs on the worker thread. It takes the processing type as its argument and the least
+        /// combination size from MinSize, and its changes to OptimisationLV and the used and
+        /// unused lists go to the window's thread through Combinations.OnControlThread.
         /// </summary>
         private void OptimWorker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -1568,7 +1575,7 @@ namespace DiskOptimise
 
             BackgroundWorker worker = sender as BackgroundWorker;
 
-            if (ProcessingTypeCB.SelectedIndex == 0)
+            if ((int)e.Argument == 0)
             {
                 // The four rows are added in a fixed order, and the combination code presumably
                 // updates them by position.
@@ -1579,10 +1586,10 @@ namespace DiskOptimise
                     OptimisationLV.Items.Add("Small Branches:");
                     OptimisationLV.Items.Add("Valid Branches:");
                 });
-                CombinationStore.CompleteComboCreate(FileListClone, DiskSize, DiskSize * int.Parse(EfficiencyTB.Text) / 100, OptimisationLV, OptimWorker);
+                CombinationStore.CompleteComboCreate(FileListClone, DiskSize, MinSize, OptimisationLV, OptimWorker);
                 CombinationStore.FilterRepeatedCombinations(OptimWorker, OptimisationLV);
             }
-            else if (ProcessingTypeCB.SelectedIndex == 1)
+            else if ((int)e.Argument == 1)
             {
                 Combinations.OnControlThread(OptimisationLV, delegate
                 {
@@ -1604,17 +1611,19 @@ namespace DiskOptimise
                         passclass.UnUsedFiles.Items.Add(((FileData)FileListClone[i]).FileName);
                     }
                 });
-               CombinationStore.ComboCreate(FileListClone, DiskSize, DiskSize * int.Parse(EfficiencyTB.Text) / 100, OptimisationLV, OptimWorker,passclass);
+               CombinationStore.ComboCreate(FileListClone, DiskSize, MinSize, OptimisationLV, OptimWorker,passclass);
             }
         }
 
         /// <summary>
-        /// Runs when the worker finishes, whether it completed or was cancelled, and restores the
-        /// same state that the synchronous path sets up in OptimiseB_Click.
+        /// Runs when the worker finishes, whether it completed, was cancelled or failed, and
+        /// restores the same state that the synchronous path sets up in OptimiseB_Click.
         /// </summary>
         private void OptimWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             TimeKeep.Stop();
+            if (e.Error != null)
+                MessageBox.Show("The optimisation stopped early: " + e.Error.Message, "Optimisation Error", MessageBoxButtons.OK);
             OptimiseTabs.SelectTab(FinalResultsTab);
             DisplayCombinations(CombinationStore);
             OptimiseB.Enabled = true;

@@ -106,9 +106,13 @@ namespace DiskOptimise.Tests
                 w.Click("OptimiseB_Click");
                 w.Drop(w.MakeFile("a.bin", 1000));
                 w.Click("OptimiseB_Click");
+                w.Type("EfficiencyTB", "");
+                w.StartOptimise(2);
 
-                Assert.Equal(new[] { "Files Not Present", "Processing Type Not Selected" }, w.Boxes.Select(b => b.Split(':')[0]).ToArray());
+                Assert.Equal(new[] { "Files Not Present", "Processing Type Not Selected", "Numerical Error", "Numerical Error" }, w.Boxes.Select(b => b.Split(':')[0]).ToArray());
                 Assert.Equal(Color.Yellow, w.Do(() => w.Get<ComboBox>("ProcessingTypeCB").BackColor));
+                Assert.Single(w.Rows("FileInfoLV"));
+                Assert.True(w.Do(() => w.Get<Button>("OptimiseB").Enabled));
             }
         }
 
