@@ -1750,7 +1750,7 @@ namespace DiskOptimise
                                     FileInfo f = new FileInfo(FName);
                                     f.Delete();
                                 }
-                                else
+                                else if (((FileData)((Combination)CombinationStore.AryLstofCombination[index]).AryLstComboOfData[i]).IsDirectory && Directory.Exists(FName))
                                 {
                                     DirectoryInfo f = new DirectoryInfo(FName);
                                     f.Delete(true);
@@ -1967,13 +1967,15 @@ namespace DiskOptimise
         {
                 FileData FData = new FileData();
                 FData.IsTest = true;
-                // The size is parsed without protection, so a non-numeric size throws here, even
-                // though ObjSizeTB_TextChanged has already warned about it.
-                FData.FileSize = long.Parse(ObjSizeTB.Text);
+                if (!long.TryParse(ObjSizeTB.Text, out FData.FileSize))
+                {
+                    MessageBox.Show("The size of a file can only have a numerical value.", "Size Value Error", MessageBoxButtons.OK);
+                    return;
+                }
                 FData.FileName = ObjNameTB.Text;
                 FData.FileExt = "TEST";
-                FData.FileID = FileStore.FileIDCount;
                 FileStore.FileIDCount++;
+                FData.FileID = FileStore.FileIDCount;
                 FData.FilePath = "TEST";
                 FData.ImageInd = -1;
                 FData.IsDirectory = false;

@@ -12,12 +12,15 @@ namespace DiskOptimise.Tests
         {
             using (var w = new Window())
             {
-                w.Type("ObjSizeTB", "x");
+                w.Click("TestAddB_Click");
                 Assert.StartsWith("Size Value Error:", Assert.Single(w.Boxes));
+                Assert.Empty(w.Rows("ObjectAdderLV"));
+                w.Type("ObjSizeTB", "x");
+                Assert.Equal(2, w.Boxes.Count(b => b.StartsWith("Size Value Error:")));
                 Assert.Equal(Color.Yellow, w.Do(() => w.Get<TextBox>("ObjSizeTB").BackColor));
 
                 w.AddTest("t1", 3000000000);
-                Assert.Equal(new[] { "t1 | 3000000 KB | 0 | TEST" }, w.Rows("ObjectAdderLV"));
+                Assert.Equal(new[] { "t1 | 3000000 KB | 1 | TEST" }, w.Rows("ObjectAdderLV"));
                 Assert.Equal(new[] { "t1 | 3000000 KB | TEST | TEST" }, w.Rows("FileInfoLV"));
                 Assert.Equal(new[] { "File Count: | 1", "Total Size: | 3000000KB", "Maximum Disks: | 0" }, w.Rows("FileStatsLV"));
             }
@@ -28,7 +31,6 @@ namespace DiskOptimise.Tests
         {
             using (var w = new Window())
             {
-                // The dropped file gets FileID 1, and so does t1, the first test item after it.
                 w.Drop(w.MakeFile("a.bin", 1000000));
                 w.AddTest("t1", 3000000000);
                 w.AddTest("t2", 2000000000);
