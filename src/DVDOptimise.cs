@@ -17,7 +17,7 @@ namespace DiskOptimise
         private System.Windows.Forms.TabPage OptimiseTab;
         private System.Windows.Forms.TabPage FinalResultsTab;
         private System.Windows.Forms.TabPage TestingTab;
-        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.GroupBox FileInfoGB;
         private System.Windows.Forms.ListView FileStatsLV;
         private System.Windows.Forms.ListView FileInfoLV;
         private System.Windows.Forms.ColumnHeader FileNameCol;
@@ -163,7 +163,7 @@ namespace DiskOptimise
             this.ShuffleB = new System.Windows.Forms.Button();
             this.ProcessFilesB = new System.Windows.Forms.Button();
             this.TagsB = new System.Windows.Forms.Button();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.FileInfoGB = new System.Windows.Forms.GroupBox();
             this.FileStatsLV = new System.Windows.Forms.ListView();
             this.Stats = new System.Windows.Forms.ColumnHeader();
             this.Value = new System.Windows.Forms.ColumnHeader();
@@ -228,7 +228,7 @@ namespace DiskOptimise
             this.UsedCol = new System.Windows.Forms.ColumnHeader();
             this.OptimiseTabs.SuspendLayout();
             this.SelectFilesTab.SuspendLayout();
-            this.groupBox1.SuspendLayout();
+            this.FileInfoGB.SuspendLayout();
             this.OptimiseTab.SuspendLayout();
             this.OptimisationGB.SuspendLayout();
             this.FinalResultsTab.SuspendLayout();
@@ -271,7 +271,7 @@ namespace DiskOptimise
             this.SelectFilesTab.Controls.Add(this.ShuffleB);
             this.SelectFilesTab.Controls.Add(this.ProcessFilesB);
             this.SelectFilesTab.Controls.Add(this.TagsB);
-            this.SelectFilesTab.Controls.Add(this.groupBox1);
+            this.SelectFilesTab.Controls.Add(this.FileInfoGB);
             this.SelectFilesTab.ForeColor = System.Drawing.SystemColors.ControlText;
             this.SelectFilesTab.Location = new System.Drawing.Point(4, 24);
             this.SelectFilesTab.Name = "SelectFilesTab";
@@ -453,19 +453,19 @@ namespace DiskOptimise
             this.TagsB.Visible = false;
             this.TagsB.Click += new System.EventHandler(this.TagsB_Click);
             // 
-            // groupBox1
+            // FileInfoGB
             // 
-            this.groupBox1.BackColor = System.Drawing.Color.SteelBlue;
-            this.groupBox1.Controls.Add(this.FileStatsLV);
-            this.groupBox1.Controls.Add(this.FileInfoLV);
-            this.groupBox1.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox1.ForeColor = System.Drawing.Color.LightBlue;
-            this.groupBox1.Location = new System.Drawing.Point(8, 6);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(784, 280);
-            this.groupBox1.TabIndex = 2;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "File Information and Stats";
+            this.FileInfoGB.BackColor = System.Drawing.Color.SteelBlue;
+            this.FileInfoGB.Controls.Add(this.FileStatsLV);
+            this.FileInfoGB.Controls.Add(this.FileInfoLV);
+            this.FileInfoGB.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.FileInfoGB.ForeColor = System.Drawing.Color.LightBlue;
+            this.FileInfoGB.Location = new System.Drawing.Point(8, 6);
+            this.FileInfoGB.Name = "FileInfoGB";
+            this.FileInfoGB.Size = new System.Drawing.Size(784, 280);
+            this.FileInfoGB.TabIndex = 2;
+            this.FileInfoGB.TabStop = false;
+            this.FileInfoGB.Text = "File Information and Stats";
             // 
             // FileStatsLV
             // 
@@ -600,7 +600,7 @@ namespace DiskOptimise
             this.OptTimeL.Size = new System.Drawing.Size(113, 15);
             this.OptTimeL.TabIndex = 6;
             this.OptTimeL.Text = "Optimisation Time:";
-            this.OptTimeL.Click += new System.EventHandler(this.label1_Click);
+            this.OptTimeL.Click += new System.EventHandler(this.OptTimeL_Click);
             // 
             // OptTimeTB
             // 
@@ -1051,7 +1051,7 @@ namespace DiskOptimise
             this.OptimiseTabs.ResumeLayout(false);
             this.SelectFilesTab.ResumeLayout(false);
             this.SelectFilesTab.PerformLayout();
-            this.groupBox1.ResumeLayout(false);
+            this.FileInfoGB.ResumeLayout(false);
             this.OptimiseTab.ResumeLayout(false);
             this.OptimisationGB.ResumeLayout(false);
             this.OptimisationGB.PerformLayout();
@@ -1775,7 +1775,7 @@ namespace DiskOptimise
             }
         }
 
-        private void label1_Click(object sender, System.EventArgs e)
+        private void OptTimeL_Click(object sender, System.EventArgs e)
         {
 
         }
@@ -1855,7 +1855,7 @@ namespace DiskOptimise
             {
                
                 string[] lines = File.ReadAllLines(LoadCombo.FileName);
-                bool Filer = false;
+                bool FileMissing = false;
                 Combination Com = new Combination();
                 FileData FData = new FileData();
 
@@ -1903,14 +1903,14 @@ namespace DiskOptimise
                             {
                                 if (lines[i] == "//_//")
                                 {
-                                    if (Filer == false)
+                                    if (FileMissing == false)
                                     {
                                         Com.CalculateCombinationSize();                                       
                                         CombinationStore.AryLstofCombination.Add(Com);
                                         Com = new Combination();
                                     }
                                     else
-                                    {   Filer = false;
+                                    {   FileMissing = false;
                                          ++totalerror;
                                     }
                                     ++totalcombos;
@@ -1918,7 +1918,7 @@ namespace DiskOptimise
                                 }
                                 else
                                 {
-                                    Filer = true;
+                                    FileMissing = true;
                                     //Error report on file not being present in the combination
                                 }
                             }
