@@ -89,8 +89,7 @@ namespace DiskOptimise
             // used in two results.
             for (int x = 0; x < AryLstofCombination.Count; x++)
             {
-                Combination Temp = new Combination();
-                Temp = (Combination)AryLstofCombination[x];
+                Combination Temp = (Combination)AryLstofCombination[x];
 
                 for (int y = 0; y < Temp.AryLstComboOfData.Count; y++)
                 {
@@ -100,9 +99,8 @@ namespace DiskOptimise
                         // size, so two files with equal name and size resolve to the same index.
                         if (((FileData)FileDataList[z]).FileID == ((FileData)Temp.AryLstComboOfData[y]).FileID)
                         {
-                            int Index = 0;
                             //will find the index of the item in the branch with the correct size and filename
-                            Index = AllocatedList.FileSearch(((FileData)FileDataList[z]).FileName, ((FileData)FileDataList[z]).FileSize);
+                            int Index = AllocatedList.FileSearch(((FileData)FileDataList[z]).FileName, ((FileData)FileDataList[z]).FileSize);
 
                             if (Index == -1)
                             {
@@ -132,8 +130,6 @@ namespace DiskOptimise
         /// </summary>
         public void ComboCreate(ArrayList arrayOfData, long MaxSize, long MinSize, ListView displayActivity, BackgroundWorker BW, PassClass PassObj)
         {
-            //needed to fix recurion count
-            int fix = 1;
             TotalCombo++;
             OnControlThread(displayActivity, delegate
             {
@@ -173,8 +169,6 @@ namespace DiskOptimise
             //try to run related code
             try
             {
-
-                ComboTemp.AryLstComboOfData = new ArrayList();
 
                 //store the avalible files in a combination class
                 ComboTemp.AryLstComboOfData = arrayOfData;
@@ -274,7 +268,7 @@ namespace DiskOptimise
                     ArrayList ChildAryLstofData = new ArrayList();
 
                     //check that its at least 1 in array size, if not, then exit.
-                    if (arrayOfData.Count >= fix)
+                    if (arrayOfData.Count >= 1)
                     {
                         OnControlThread(Partial, delegate
                         {
@@ -338,8 +332,6 @@ namespace DiskOptimise
         /// </summary>
         public void CompleteComboCreate(ArrayList arrayOfData, long MaxSize, long MinSize, ListView displayActivity, BackgroundWorker BW)
         {
-            //needed to fix recurion
-            int fix = 1;
             TotalCombo++;
             OnControlThread(displayActivity, delegate
             {
@@ -371,8 +363,6 @@ namespace DiskOptimise
             //try to run related code
             try
             {
-
-                ComboTemp.AryLstComboOfData = new ArrayList();
 
                 //store the avalible files in a combination class
                 ComboTemp.AryLstComboOfData = arrayOfData;
@@ -447,7 +437,7 @@ namespace DiskOptimise
                     ArrayList ChildAryLstofData = new ArrayList();
 
                     //check that its at least 1 in array size, if not, then exit.
-                    if (arrayOfData.Count >= fix)
+                    if (arrayOfData.Count >= 1)
                     {
                         OnControlThread(Partial, delegate
                         {

@@ -1102,7 +1102,6 @@ namespace DiskOptimise
                 ListViewItem Lvitem = new ListViewItem();
                 string s = ((string[])e.Data.GetData(DataFormats.FileDrop))[i];
                 FileData FData = new FileData();
-                Lvitem = new ListViewItem();
                 long size;
 
                 // Any path that is not an existing file is assumed to be a directory. If the path
@@ -1122,7 +1121,7 @@ namespace DiskOptimise
 
                     FileStore.AryLstOfFileData.Add(FData);
 
-                    Lvitem.Text = FData.FileName.ToString();
+                    Lvitem.Text = FData.FileName;
 
                     size = FData.FileSize;
                     // Sizes are truncated to whole KB using 1000, not 1024. For example, 1,999
@@ -1249,10 +1248,9 @@ namespace DiskOptimise
             // A non-empty list under 1000 bytes would show "0KB", so the display is raised to 1.
             if ((FileSize == 0) && (FileList.AryLstOfFileData.Count > 0))
                 FileSize = 1;
-            String value = "";
-            value = FileSize.ToString();
+            String value = FileSize.ToString();
             Lvitem.Text = "Total Size:";
-            Lvitem.SubItems.Add(value.ToString() + "KB");
+            Lvitem.SubItems.Add(value + "KB");
             FileStatsLV.Items.Add(Lvitem);
 
             Lvitem = new ListViewItem();
@@ -1299,8 +1297,6 @@ namespace DiskOptimise
             }
 
             FileStatsLV.Items.Add(Lvitem);
-
-            Lvitem = new ListViewItem();
         }
 
         private void EfficiencyL_Click(object sender, System.EventArgs e)
@@ -1355,7 +1351,6 @@ namespace DiskOptimise
                         return;
                     }
                     MinSize = DiskSize * Efficiency / 100;
-                    OptTime = new DateTime();
                     OptTime = DateTime.Now;
                     Timed = 0;
                     StatsCalculate(FileStore);
@@ -1438,11 +1433,11 @@ namespace DiskOptimise
                 // shows "4464 MB Efficiency: 95 %".
                 size = (size - size % 1000000) / 1000000;
                 ComNode.Text = "Combination " + i +". Size: " + size + 
-                    " MB Efficiency: " + ((((Combination)CombinationStore.AryLstofCombination[i]).ComboFileSize * (Int64)100) / DiskSize) + " %";
+                    " MB Efficiency: " + ((((Combination)CombinationStore.AryLstofCombination[i]).ComboFileSize * 100) / DiskSize) + " %";
                 ComNode.Name = i.ToString();
                 for (int j = 0; j < ((Combination)CombinationStore.AryLstofCombination[i]).AryLstComboOfData.Count; ++j)
                 {
-                    TreeNode FileNode = new TreeNode(((FileData)((Combination)CombinationStore.AryLstofCombination[i]).AryLstComboOfData[j]).FileName.ToString());
+                    TreeNode FileNode = new TreeNode(((FileData)((Combination)CombinationStore.AryLstofCombination[i]).AryLstComboOfData[j]).FileName);
                     FileNode.Name = i.ToString();
                     ComNode.Nodes.Add(FileNode);
                 }
@@ -1459,13 +1454,11 @@ namespace DiskOptimise
         private void DisplayFiles(Files FileList)
         {
             FileInfoLV.Items.Clear();
-            FileData FData = new FileData();
             for (int i = 0; i < FileList.AryLstOfFileData.Count; ++i)
             {
-                FData = new FileData();
-                FData = (FileData)FileList.AryLstOfFileData[i];
+                FileData FData = (FileData)FileList.AryLstOfFileData[i];
                 ListViewItem Lvitem = new ListViewItem();
-                Lvitem.Text = FData.FileName.ToString();
+                Lvitem.Text = FData.FileName;
                 Int64 size = FData.FileSize;
                 size = (size - size % 1000) / 1000;
 
@@ -1528,8 +1521,7 @@ namespace DiskOptimise
 
             Lvitem = new ListViewItem();
             Lvitem.Text = "Optimisation Time:";
-            TimeSpan TimeDifference = new TimeSpan();
-            TimeDifference = DateTime.Now.Subtract(OptTime);
+            TimeSpan TimeDifference = DateTime.Now.Subtract(OptTime);
             Lvitem.SubItems.Add(TimeDifference.Hours.ToString() + "H" + TimeDifference.Minutes.ToString() +
                 "M" + TimeDifference.Seconds.ToString() + "S" + TimeDifference.Milliseconds.ToString() + "MS");
             ResultsFileStatsLV.Items.Add(Lvitem);
@@ -1782,9 +1774,7 @@ namespace DiskOptimise
 
         private void TimeKeep_Tick(object sender, System.EventArgs e)
         {
-            TimeSpan TimeDifference;
-            TimeDifference = new TimeSpan();
-            TimeDifference = DateTime.Now.Subtract(OptTime);
+            TimeSpan TimeDifference = DateTime.Now.Subtract(OptTime);
             OptTimeTB.Text = TimeDifference.Hours.ToString() + "H" + TimeDifference.Minutes.ToString() +
                 "M" + TimeDifference.Seconds.ToString() + "S";
         }
@@ -1948,7 +1938,7 @@ namespace DiskOptimise
             try
             {
                 ObjSizeTB.BackColor = Color.White;
-                long SizeVal = long.Parse(ObjSizeTB.Text);
+                long.Parse(ObjSizeTB.Text);
             }
             catch
             {
@@ -1983,7 +1973,7 @@ namespace DiskOptimise
                 FileStore.AryLstOfFileData.Add(FData);
 
                 ListViewItem Lvitem = new ListViewItem();
-                Lvitem.Text = FData.FileName.ToString();
+                Lvitem.Text = FData.FileName;
 
                 long size = FData.FileSize;
                 size = (size - size % 1000) / 1000;
