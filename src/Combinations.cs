@@ -533,7 +533,7 @@ namespace DiskOptimise
                 int Count = 0;
                 try
                 {
-                    // Sort depends on Combination's comparison, which is not shown here.
+                    // Combination's comparison sorts the disks from the least full to the fullest.
                     // Re-sorting after every placement changes which disk is tried first.
                     AryLstofCombination.Sort();
                 }

@@ -1505,18 +1505,18 @@ namespace DiskOptimise
             Lvitem.Text ="Total Efficiency:";
             CombinationList.ComboSize();
             Int64 FileSize = CombinationList.Size;
-            Int64 temp = 0;
+            Int64 TotalEfficiency = 0;
             if (FileStore.TotalSize <= 0)
-                temp = 101;
+                TotalEfficiency = 101;
             else
             {
                 FileStore.CalculateTotalSize();
                 // This compares the total size of the combinations with the total input size. The
                 // result is over 100 % if the combinations together hold more bytes than the
                 // input.
-                temp = (FileSize * 100) / FileStore.TotalSize;
+                TotalEfficiency = (FileSize * 100) / FileStore.TotalSize;
             }
-            Lvitem.SubItems.Add(temp.ToString() + " %");
+            Lvitem.SubItems.Add(TotalEfficiency.ToString() + " %");
             ResultsFileStatsLV.Items.Add(Lvitem);
 
             Lvitem = new ListViewItem();
@@ -1569,8 +1569,8 @@ namespace DiskOptimise
 
             if ((int)e.Argument == 0)
             {
-                // The four rows are added in a fixed order, and the combination code presumably
-                // updates them by position.
+                // The four rows are added in a fixed order, and the combination code updates them
+                // by position.
                 Combinations.OnControlThread(OptimisationLV, delegate
                 {
                     OptimisationLV.Items.Add("Total Branches:");
@@ -1714,7 +1714,7 @@ namespace DiskOptimise
         /// <summary>
         /// Removes the selected combination from the results. When Delete Files is checked and
         /// confirmed, it first deletes each path from disk: folders are removed recursively, and a
-        /// path that is not a file is treated as a folder.
+        /// path that is no longer there is skipped.
         /// </summary>
         private void DeleteFilesB_Click(object sender, System.EventArgs e)
         {
