@@ -1964,8 +1964,7 @@ namespace DiskOptimise
                 }
                 FData.FileName = ObjNameTB.Text;
                 FData.FileExt = "TEST";
-                FileStore.FileIDCount++;
-                FData.FileID = FileStore.FileIDCount;
+                FData.FileID = ++FileStore.FileIDCount;
                 FData.FilePath = "TEST";
                 FData.ImageInd = -1;
                 FData.IsDirectory = false;
